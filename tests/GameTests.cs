@@ -28,6 +28,14 @@ public class GameTests
         Run(1);
     }
 
+    // Puts the thing at x, standing on the ground, and presses E in the frame after.
+    static void PressE(GameObject thing, float x)
+    {
+        Put(thing, x, 0.5f);
+        Run(1);
+        Run(1, KeyCode.E);
+    }
+
     static bool Shows(GameObject endScreen) => endScreen.GetComponent<GameOverScript>().DeathImage.activeSelf;
 
     [Fact]
@@ -216,21 +224,15 @@ public class GameTests
     public void KeyUnlocksTheDoorAndTheSwordWinsTheLevel()
     {
         Level level = new Level();
-        Put(level.hero, 10f, 0.5f);
-        Run(1);
-        Run(1, KeyCode.E);
+        PressE(level.hero, 10f);
         Assert.False(Shows(level.youWin));
         Put(level.hero, 6f, 0.5f);
         Run(1);
         Assert.True(GameObject.Find("Door").GetComponent<Animator>().GetBool("OpenDoor"));
         Assert.Null(GameObject.Find("GoldKey"));
-        Put(level.hero, 10f, 0.5f);
-        Run(1);
-        Run(1, KeyCode.E);
+        PressE(level.hero, 10f);
         Assert.False(Shows(level.youWin));
-        Put(level.sword, 10f, 0.5f);
-        Run(1);
-        Run(1, KeyCode.E);
+        PressE(level.sword, 10f);
         Assert.True(Shows(level.youWin));
     }
 
@@ -239,9 +241,7 @@ public class GameTests
     {
         Level level = new Level();
         Transform elevator = level.elevator.transform;
-        Put(level.hero, 8f, 0.5f);
-        Run(1);
-        Run(1, KeyCode.E);
+        PressE(level.hero, 8f);
         Run(30);
         Assert.Equal(-0.05f, elevator.position.y);
         Run(100);
@@ -252,9 +252,7 @@ public class GameTests
 
         level = new Level();
         GameObject.Find("Lever").GetComponent<Lever>().isToggleable = false;
-        Put(level.hero, 8f, 0.5f);
-        Run(1);
-        Run(1, KeyCode.E);
+        PressE(level.hero, 8f);
         Run(100);
         Run(1, KeyCode.E);
         Run(100);

@@ -27,7 +27,7 @@ namespace UnityEngine
         public static void Frame(params KeyCode[] keys)
         {
             Input.NextFrame(keys);
-            foreach (MonoBehaviour behaviour in Behaviours().Where(b => !b.started))
+            foreach (MonoBehaviour behaviour in Active<MonoBehaviour>().Where(b => !b.started))
             {
                 behaviour.started = true;
                 behaviour.Call("Start");
@@ -37,7 +37,7 @@ namespace UnityEngine
                 MoveBodies();
                 SendContacts();
             }
-            foreach (MonoBehaviour behaviour in Behaviours())
+            foreach (MonoBehaviour behaviour in Active<MonoBehaviour>())
             {
                 behaviour.Call("Update");
             }
@@ -46,7 +46,6 @@ namespace UnityEngine
         }
 
         static List<T> Active<T>() => objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<T>()).ToList();
-        static List<MonoBehaviour> Behaviours() => Active<MonoBehaviour>();
 
         static Transform Root(Transform t) => t.parent == null ? t : Root(t.parent);
         // A child leaves the scene with its parent.
@@ -65,10 +64,10 @@ namespace UnityEngine
                 velocity = velocity / (1f + body.drag * dt);
                 body.transform.position += (Vector3)(velocity * dt);
                 Collider2D own = body.GetComponent<Collider2D>();
-                foreach (Collider2D ground in solid.Where(c => own != null && velocity.y < 0f && own.Overlaps(c)))
+                foreach (Collider2D ground in solid)
                 {
                     (Vector2 min, Vector2 max) box = own.Box(), top = ground.Box();
-                    if ((box.min.y + box.max.y) / 2f > top.max.y)
+                    if (velocity.y < 0f && own.Overlaps(ground) && (box.min.y + box.max.y) / 2f > top.max.y)
                     {
                         body.transform.position += new Vector3(0f, top.max.y - box.min.y, 0f);
                         velocity = new Vector2(0f, 0f);
