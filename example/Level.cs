@@ -2,8 +2,8 @@ using UnityEngine;
 
 // The level as the scene in Unity's editor holds it: the real scripts of src/ on their objects,
 // with the values of the inspector. The ground's top is at y = 0; the hero starts at x = 0, the
-// sword, a health pickup, the key, the lever, the door, a wall and the enemy lie to his right along
-// the ground, the elevator to his left.
+// sword, the key, the lever, the door, a wall and the enemy lie to his right along the ground, the
+// health pickup and the elevator to his left.
 public class Level
 {
     public readonly GameObject hero, sword, enemy, elevator, camera, gameOver, youWin;
@@ -79,6 +79,12 @@ public class Level
         chase.sword = sword;
         chase.movementspeed = 0.03f;
     }
+
+    // Whether the end screen's image shows.
+    public static bool Shows(GameObject endScreen) => endScreen.GetComponent<GameOverScript>().DeathImage.activeSelf;
+
+    // The width of a heart bar.
+    public static float Width(GameObject rect) => rect.GetComponent<RectTransform>().sizeDelta.x;
 
     static GameObject Thing(string name, float x, float y, float width, float height, bool trigger)
     {

@@ -12,8 +12,7 @@ string line;
 while ((line = Console.ReadLine()) != null)
 {
     string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-    int frames = 1;
-    if (words.Length > 0 && int.TryParse(words[0], out frames))
+    if (words.Length > 0 && int.TryParse(words[0], out int frames))
     {
         words = words[1..];
     }
@@ -30,9 +29,10 @@ while ((line = Console.ReadLine()) != null)
         Console.WriteLine($"'{unknown}' is no key; the keys are LeftArrow, RightArrow, Space, X, Z and E.");
         continue;
     }
+    KeyCode[] held = keys.ToArray();
     for (int i = 0; i < frames; i++, frame++)
     {
-        Engine.Frame(keys.ToArray());
+        Engine.Frame(held);
     }
     Console.WriteLine(Status());
 }
@@ -41,15 +41,12 @@ string Status()
 {
     movement hero = level.hero.GetComponent<movement>();
     EnemyMovement enemy = GameObject.Find("Enemy")?.GetComponent<EnemyMovement>();
-    string screen = level.gameOver.GetComponent<GameOverScript>().DeathImage.activeSelf ? "game over"
-        : level.youWin.GetComponent<GameOverScript>().DeathImage.activeSelf ? "you win" : "none";
+    string screen = Level.Shows(level.gameOver) ? "game over" : Level.Shows(level.youWin) ? "you win" : "none";
     return $"frame {frame}: hero {At(level.hero.transform.position)} health {level.hero.GetComponent<PlayerHealth>().GetCurrentHealth()}"
-        + $" hearts {Width(level.hearts.m_FullHeartRect)}/{Width(level.hearts.m_HalfHeartRect)}/{Width(level.hearts.m_BaseHeartRect)}"
+        + $" hearts {Level.Width(level.hearts.m_FullHeartRect)}/{Level.Width(level.hearts.m_HalfHeartRect)}/{Level.Width(level.hearts.m_BaseHeartRect)}"
         + $" | sword {(hero.hasSword ? "held" : "at " + At(level.sword.transform.position))}"
         + $" | enemy {(enemy == null ? "gone" : "health " + enemy.health + " at " + At(enemy.transform.position))}"
         + $" | elevator y {level.elevator.transform.position.y:F2} | camera {At(level.camera.transform.position)} | screen {screen}";
 }
 
 static string At(Vector3 p) => $"({p.x:F2}, {p.y:F2})";
-
-static float Width(GameObject rect) => rect.GetComponent<RectTransform>().sizeDelta.x;

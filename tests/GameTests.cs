@@ -36,8 +36,6 @@ public class GameTests
         Run(1, KeyCode.E);
     }
 
-    static bool Shows(GameObject endScreen) => endScreen.GetComponent<GameOverScript>().DeathImage.activeSelf;
-
     [Fact]
     public void WalkMovesTheHeroAndTurnsHim()
     {
@@ -168,8 +166,8 @@ public class GameTests
             Run(1);
         }
         Assert.Equal(5, health.GetCurrentHealth());
-        Assert.Equal(128f, level.hearts.m_FullHeartRect.GetComponent<RectTransform>().sizeDelta.x);
-        Assert.Equal(192f, level.hearts.m_HalfHeartRect.GetComponent<RectTransform>().sizeDelta.x);
+        Assert.Equal(128f, Level.Width(level.hearts.m_FullHeartRect));
+        Assert.Equal(192f, Level.Width(level.hearts.m_HalfHeartRect));
         Assert.True(level.hero.GetComponent<Rigidbody2D>().velocity.x < 0f);
         Touch(level.enemy, level.hero.transform.position.x + 0.3f, 0.34f);
         Assert.Equal(5, health.GetCurrentHealth());
@@ -201,10 +199,10 @@ public class GameTests
         Assert.Equal(0, level.hero.GetComponent<PlayerHealth>().GetCurrentHealth());
         Run(63);
         Assert.Equal(1f, Time.timeScale);
-        Assert.False(Shows(level.gameOver));
+        Assert.False(Level.Shows(level.gameOver));
         Run(1);
         Assert.Equal(0f, Time.timeScale);
-        Assert.True(Shows(level.gameOver));
+        Assert.True(Level.Shows(level.gameOver));
     }
 
     [Fact]
@@ -225,15 +223,15 @@ public class GameTests
     {
         Level level = new Level();
         PressE(level.hero, 10f);
-        Assert.False(Shows(level.youWin));
+        Assert.False(Level.Shows(level.youWin));
         Put(level.hero, 6f, 0.5f);
         Run(1);
         Assert.True(GameObject.Find("Door").GetComponent<Animator>().GetBool("OpenDoor"));
         Assert.Null(GameObject.Find("GoldKey"));
         PressE(level.hero, 10f);
-        Assert.False(Shows(level.youWin));
+        Assert.False(Level.Shows(level.youWin));
         PressE(level.sword, 10f);
-        Assert.True(Shows(level.youWin));
+        Assert.True(Level.Shows(level.youWin));
     }
 
     [Fact]
@@ -268,7 +266,7 @@ public class GameTests
         health.startHealth = 10;
         Run(1);
         Assert.Equal(8, health.GetCurrentHealth());
-        Assert.Equal(256f, level.hearts.m_BaseHeartRect.GetComponent<RectTransform>().sizeDelta.x);
-        Assert.Equal(256f, level.hearts.m_FullHeartRect.GetComponent<RectTransform>().sizeDelta.x);
+        Assert.Equal(256f, Level.Width(level.hearts.m_BaseHeartRect));
+        Assert.Equal(256f, Level.Width(level.hearts.m_FullHeartRect));
     }
 }
