@@ -88,8 +88,8 @@ public class Sword : MonoBehaviour {
         }
         else if (throwSword == true)
         {
-            // A thrown sword flies speed units along its local up for dropTime+1 frames, then
-            // drops 0.4 and stops.
+            // A thrown sword flies speed units along its local up (down when thrown facing right)
+            // for dropTime+1 frames, then drops 0.4 and stops.
             if (dropTimer > dropTime)
             {
                 Debug.Log("drop");
@@ -107,7 +107,7 @@ public class Sword : MonoBehaviour {
                 }
                 else
                 {
-                    transform.Translate(Vector2.up * speed);
+                    transform.Translate(-Vector2.up * speed);
                 }
             }
         }
@@ -129,6 +129,14 @@ public class Sword : MonoBehaviour {
                 //enable sword usage...
                 swordEquiped = true;
                 GameObject target = GameObject.FindWithTag("Hero");
+                // take up the hero's facing, which the sword did not track while unequipped
+                faceLeftDir = target.GetComponent<movement>().facingLeft;
+                Vector3 temp = transform.localScale;
+                if ((temp.y < 0) != faceLeftDir)
+                {
+                    temp.y *= -1;
+                }
+                transform.localScale = temp;
                 target.GetComponent<movement>().SetSwordEquiped();
             }
         }
@@ -165,7 +173,7 @@ public class Sword : MonoBehaviour {
     }
 
     /// <summary>
-    /// Only an equipped sword tracks the hero's facing.
+    /// Only an equipped sword tracks the hero's facing; pickup takes it up again.
     /// </summary>
     public void Turn(bool faceLeft)
     {

@@ -126,11 +126,16 @@ public class GameTests
         Assert.True(sword.throwSword);
         Run(1);
         Assert.False(sword.throwSword);
-        Assert.Equal(start.x - 15 * 0.2f, level.sword.transform.position.x, 3);
+        Assert.Equal(start.x + 15 * 0.2f, level.sword.transform.position.x, 3);
         Assert.Equal(start.y - 0.4f, level.sword.transform.position.y, 3);
 
-        Run(40, KeyCode.LeftArrow);
+        // Picked up after the hero turned, it sits on the side he now faces.
+        Run(1, KeyCode.LeftArrow);
+        Put(level.sword, level.hero.transform.position.x, 0.4f);
+        Run(1);
         Assert.True(level.hero.GetComponent<movement>().hasSword);
+        Assert.Equal(level.hero.transform.position.x + 0.1f, level.sword.transform.position.x, 3);
+        Assert.True(level.sword.transform.localScale.y < 0f);
         Put(GameObject.Find("Wall"), level.hero.transform.position.x - 2f, 1.6f);
         Run(1, KeyCode.Z);
         Run(10);
