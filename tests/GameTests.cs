@@ -116,7 +116,6 @@ public class GameTests
     {
         Level level = new Level();
         Sword sword = level.sword.GetComponent<Sword>();
-        GameObject.Find("HealthPickup").SetActive(false);
         Run(20, KeyCode.RightArrow);
         Run(1, KeyCode.Z);
         Assert.False(level.hero.GetComponent<movement>().hasSword);
