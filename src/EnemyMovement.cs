@@ -14,13 +14,13 @@ public class EnemyMovement : MonoBehaviour {
     public float counterTime = 10f;
     //movement
     Vector2 direction;
-    float tempspeed;
+    float normalSpeed;
     Animator animator;
 
     // Use this for initialization
     void Start () {
         animator = GetComponent<Animator>();
-        tempspeed = movementspeed;
+        normalSpeed = movementspeed;
         moveTimer = 0f;
         hitTimer = 0f;
     }
@@ -77,7 +77,7 @@ public class EnemyMovement : MonoBehaviour {
         // Touching the hero freezes the enemy. Speed comes back counterTime frames later.
         if(hitTimer > counterTime)
         {
-            movementspeed = tempspeed;
+            movementspeed = normalSpeed;
             animator.SetBool("HitHero", false);
         }
 
@@ -96,9 +96,9 @@ public class EnemyMovement : MonoBehaviour {
 
             // While in contact with the sword the collider shrinks to a lower box. It is restored
             // on exit.
-            BoxCollider2D temptemp = gameObject.GetComponent<BoxCollider2D>();
-            temptemp.center = new Vector2(0f, .15f);
-            temptemp.size = new Vector2(.5f, .37f);
+            BoxCollider2D boxCollider = gameObject.GetComponent<BoxCollider2D>();
+            boxCollider.center = new Vector2(0f, .15f);
+            boxCollider.size = new Vector2(.5f, .37f);
         }
 
         // Each contact with the hero stops the enemy and reports a hit, with the enemy's facing
@@ -108,8 +108,8 @@ public class EnemyMovement : MonoBehaviour {
             movementspeed = 0;
             hitTimer = 0;
             animator.SetBool("HitHero", true);
-            Collision colider = GameObject.Find("Character").GetComponent<Collision>();
-            colider.OnHitByEnemy(flipped);
+            Collision heroCollision = GameObject.Find("Character").GetComponent<Collision>();
+            heroCollision.OnHitByEnemy(flipped);
         }
     }
 
@@ -117,9 +117,9 @@ public class EnemyMovement : MonoBehaviour {
     {
         if (colliderobject.transform.tag.Equals("sword")) //if the object is a sword
         {
-            BoxCollider2D temptemp = gameObject.GetComponent<BoxCollider2D>();
-            temptemp.center = new Vector2(0f, 0f);
-            temptemp.size = new Vector2(.5f, .68f);
+            BoxCollider2D boxCollider = gameObject.GetComponent<BoxCollider2D>();
+            boxCollider.center = new Vector2(0f, 0f);
+            boxCollider.size = new Vector2(.5f, .68f);
         }
     }
 
