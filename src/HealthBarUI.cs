@@ -33,12 +33,12 @@ public class HealthBarUI : MonoBehaviour {
     public void UpdateHealth(int healthAmount)
     {
         CurrentHealth = healthAmount;
-        int tempHealthAmount = (healthAmount / 2);
-        FullRectLength = tempHealthAmount * HeartSize;
+        int fullHearts = healthAmount / 2;
+        FullRectLength = fullHearts * HeartSize;
         // Odd health adds a half heart, e.g. 5 gives a full bar of 128 and a half bar of 192.
-        if ((CurrentHealth % 2 != 0))
+        if (CurrentHealth % 2 != 0)
         {
-            HalfRectLength = tempHealthAmount * HeartSize + HeartSize;
+            HalfRectLength = fullHearts * HeartSize + HeartSize;
         }
         else
         {
