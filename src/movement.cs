@@ -232,7 +232,7 @@ public class movement : MonoBehaviour {
         {
             //decrement the timer (using the deltatime is very common practice for non-scaling time sensitive
             //functions)
-            jumpTimer += Time.deltaTime * -1;
+            jumpTimer -= Time.deltaTime;
         }
     }
 
