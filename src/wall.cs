@@ -17,8 +17,7 @@ public class wall : MonoBehaviour {
         Debug.Log("wall hit");
         if (colliderobject.transform.tag.Equals("Sword")) //if the object is a sword
         {
-            GameObject temp = colliderobject.gameObject;
-            temp.GetComponent<Sword>().Stop();
+            colliderobject.gameObject.GetComponent<Sword>().Stop();
            
         }
     }
